@@ -354,6 +354,12 @@ namespace MoveGraphLibrary
 
         }
 
+        // IntoMover method
+        public void IntoMover(Mover mover, int iPos)
+        {
+            mover.Insert(iPos, this);
+        }
+
         // Move method
         public override void Move(int dx, int dy)
         {

@@ -63,11 +63,8 @@ namespace MoveGraphLibrary
 		// copies font and color from another text
 		public void CopyView(MovableText src)
 		{
-			// Size is not measured again here, so nW and nH keep the old font's size and the cover
-			// uses that old area.
-			m_font = src.Font;
 			m_color = src.Color;
-			DefineCover();
+			Font = src.Font;
 		}
 
 		// checks up the emptiness for text member only
@@ -83,7 +80,7 @@ namespace MoveGraphLibrary
 		/// <summary>
 		/// Checks up the equality of text, location, color and font.
 		/// </summary>
-		public bool IsEqual(TextMR textCompare)
+		public bool IsEqual(MovableText textCompare)
 		{
 			// Compares the Font by reference, so equal fonts held in separate instances count as
 			// different.

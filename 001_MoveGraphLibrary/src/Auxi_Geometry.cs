@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MoveGraphLibrary
+{
+    public static class Auxi_Geometry
+    {
+        // Distance between two points
+        public static double Distance(Point pt0, Point pt1)
+        {
+            double dx = pt1.X - pt0.X;
+            double dy = pt1.Y - pt0.Y;
+            return Math.Sqrt(dx * dx + dy * dy);
+        }
+
+        // Middle point of a rectangle
+        public static Point Middle(Rectangle rc)
+        {
+            return new Point(rc.Left + rc.Width / 2, rc.Top + rc.Height / 2);
+        }
+
+        // Coefficient of a coordinate between two others: 0 at the first, 1 at the second
+        public static double CoefficientByCoor(int coor0, int coor1, int coor)
+        {
+            return (double)(coor - coor0) / (double)(coor1 - coor0);
+        }
+
+        // A rectangle of the given size beside a rectangle's side, centred on that side
+        public static Rectangle RectangleToRectangleSide(Rectangle rc, Side side, Size size, int space)
+        {
+            Point pt;
+            switch (side)
+            {
+                case Side.N:
+                    pt = new Point(rc.Left + (rc.Width - size.Width) / 2, rc.Top - space - size.Height);
+                    break;
+                case Side.S:
+                    pt = new Point(rc.Left + (rc.Width - size.Width) / 2, rc.Bottom + space);
+                    break;
+                case Side.W:
+                    pt = new Point(rc.Left - space - size.Width, rc.Top + (rc.Height - size.Height) / 2);
+                    break;
+                case Side.E:
+                default:
+                    pt = new Point(rc.Right + space, rc.Top + (rc.Height - size.Height) / 2);
+                    break;
+            }
+            return new Rectangle(pt, size);
+        }
+
+        // Size of a text in the form
+        public static SizeF MeasureString(Form form, string txt, Font fnt)
+        {
+            using (Graphics grfx = form.CreateGraphics())
+            {
+                return grfx.MeasureString(txt, fnt);
+            }
+        }
+
+        public static SizeF[] MeasureStrings(Form form, string[] txts)
+        {
+            SizeF[] sizes = new SizeF[txts.Length];
+            for (int i = 0; i < txts.Length; i++)
+                sizes[i] = MeasureString(form, txts[i], form.Font);
+            return sizes;
+        }
+
+        // Size of a text, rounded up to whole pixels
+        public static Size RoundMeasureString(Form form, string txt, Font fnt)
+        {
+            return Size.Ceiling(MeasureString(form, txt, fnt));
+        }
+
+        public static Size RoundMeasureString(Form form, string txt)
+        {
+            return RoundMeasureString(form, txt, form.Font);
+        }
+
+        public static Size[] RoundMeasureStrings(Form form, string[] txts, Font fnt)
+        {
+            Size[] sizes = new Size[txts.Length];
+            for (int i = 0; i < txts.Length; i++)
+                sizes[i] = RoundMeasureString(form, txts[i], fnt);
+            return sizes;
+        }
+    }
+}
