@@ -184,5 +184,22 @@ namespace Tests
                 AssertSame(fc, FramedControl.FromFile(new BinaryReader(ms), new Button()));
             }
         }
+
+        [Fact]
+        public void DataConstructorKeepsTheSavedResizing()
+        {
+            Button btn = new Button();
+            FramedControl fc = new FramedControl(btn, new FramedControl_Data() {
+                ID = 31, ParentID = 4, Bounds = new Rectangle(10, 20, 100, 30),
+                MinimumSize = new Size(50, 30), MaximumSize = new Size(200, 30),
+                FrameWidth = 5, NodeSize = 8, Movable = true, Resizing = Resizing.WE, Tag = "data",
+                Font = new Font(FontFamily.GenericSansSerif, 10), ControlColorChanged = true,
+                ControlColor = Color.Green, Visible = true });
+
+            Assert.Equal(Resizing.WE, fc.Resizing);
+            Assert.Equal(new Rectangle(10, 20, 100, 30), btn.Bounds);
+            Assert.Equal(31, fc.ID);
+            Assert.Equal(Color.Green, btn.BackColor);
+        }
     }
 }

@@ -195,7 +195,7 @@ namespace MoveGraphLibrary
 
 			// define all cover
 			Rectangle rcFormCover = Rectangle.FromLTRB(rcFrame.Left - 3, rcFrame.Top - 3, rcFrame.Right + 3, rcFrame.Bottom + 3);
-			arr[1] = new CoverNode(0, rcFormCover, Cursors.Hand);
+			arr[1] = new CoverNode(1, rcFormCover, Cursors.Hand);
 
 			cover = new Cover(arr); // formation
 

@@ -8,8 +8,8 @@ namespace MoveGraphLibrary
     public static class Auxi_Drawing
     {
         /// <summary>
-        /// Draws a text turned by the angle (degrees, counterclockwise) around the anchor point, at
-        /// which the basis point of the text's rectangle is put.
+        /// Draws a text turned by the angle in degrees around the anchor point, at which the basis
+        /// point of the text's rectangle is put; a positive angle moves towards the Y axis.
         /// </summary>
         public static void DrawText(Graphics grfx, string txt, Font fnt, double angleDegree,
             Color clr, Point ptAnchor, TextBasis basis)
@@ -21,7 +21,7 @@ namespace MoveGraphLibrary
 
             GraphicsState state = grfx.Save();
             grfx.TranslateTransform(ptAnchor.X, ptAnchor.Y);
-            grfx.RotateTransform(-(float)angleDegree);
+            grfx.RotateTransform((float)angleDegree);
             using (SolidBrush brush = new SolidBrush(clr))
             {
                 grfx.DrawString(txt, fnt, brush, x, y);
@@ -50,6 +50,52 @@ namespace MoveGraphLibrary
                 default:
                     DrawText(grfx, txt, fnt, 0, clr, new Point(rc.Right + space, ptMid.Y), TextBasis.W);
                     break;
+            }
+        }
+    
+        /// <summary>
+        /// Draws a group's frame with rounded corners: the back colour with its transparency
+        /// inside, the frame line only when ShowFrame, and the title in a gap of the top line.
+        /// </summary>
+        public static void CurvedFrameWithTitle(Graphics grfx, Rectangle rcFrame,
+            GroupVisibleParameters vispars, string title)
+        {
+            int diam = Math.Max(2, Math.Min(12, Math.Min(rcFrame.Width, rcFrame.Height) / 2));
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddArc(rcFrame.Left, rcFrame.Top, diam, diam, 180, 90);
+                path.AddArc(rcFrame.Right - diam, rcFrame.Top, diam, diam, 270, 90);
+                path.AddArc(rcFrame.Right - diam, rcFrame.Bottom - diam, diam, diam, 0, 90);
+                path.AddArc(rcFrame.Left, rcFrame.Bottom - diam, diam, diam, 90, 90);
+                path.CloseFigure();
+
+                using (SolidBrush brush = new SolidBrush(vispars.GroupBackColor))
+                {
+                    grfx.FillPath(brush, path);
+                }
+
+                Rectangle rcGap = Rectangle.Empty;
+                if (!String.IsNullOrEmpty(title))
+                {
+                    Size sizeTitle = Size.Ceiling(grfx.MeasureString(title, vispars.TitleFont));
+                    rcGap = Auxi_Geometry.CurvedFrameGapArea(rcFrame, vispars.TitleAlignmentCoef,
+                        sizeTitle, vispars.TitleSideSpace);
+                }
+                if (vispars.ShowFrame)
+                {
+                    Region clip = grfx.Clip;
+                    grfx.SetClip(rcGap, CombineMode.Exclude);
+                    using (Pen pen = new Pen(vispars.FrameColor))
+                    {
+                        grfx.DrawPath(pen, path);
+                    }
+                    grfx.Clip = clip;
+                }
+                if (!String.IsNullOrEmpty(title))
+                {
+                    DrawText(grfx, title, vispars.TitleFont, 0, vispars.TitleColor,
+                        Auxi_Geometry.Middle(rcGap), TextBasis.M);
+                }
             }
         }
     }

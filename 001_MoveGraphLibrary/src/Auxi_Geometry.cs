@@ -84,5 +84,18 @@ namespace MoveGraphLibrary
                 sizes[i] = RoundMeasureString(form, txts[i], fnt);
             return sizes;
         }
+    
+        /// <summary>
+        /// The gap for a title in the top line of a group's frame: the title with a side space
+        /// on each side, centred on the line, between 8 pixels from the left end (coefficient 0)
+        /// and 8 pixels from the right one (coefficient 1).
+        /// </summary>
+        public static Rectangle CurvedFrameGapArea(Rectangle rcFrame, double coefAlignment,
+            Size sizeTitle, int sideSpace)
+        {
+            int width = sizeTitle.Width + 2 * sideSpace;
+            int x = rcFrame.Left + 8 + Convert.ToInt32(coefAlignment * (rcFrame.Width - width - 16));
+            return new Rectangle(x, rcFrame.Top - sizeTitle.Height / 2, width, sizeTitle.Height);
+        }
     }
 }

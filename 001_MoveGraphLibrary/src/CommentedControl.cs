@@ -75,6 +75,7 @@ namespace MoveGraphLibrary
             m_comment.ParentID = ID;
             // The range must exist before the Resizing setter, which reads resizeByAnalysis.
             ResizingAndRange();
+            resize = resizeByAnalysis;
             // Goes through the setter, so a saved mode the limits do not allow is reduced as in
             // DefineResize.
             Resizing = data.Resizing;

@@ -53,6 +53,7 @@ namespace MoveGraphLibrary
             // The Resizing setter below checks resizeByAnalysis, so the analysis has to run before
             // the saved resizing value is assigned.
             this.ResizingAndRange();
+            resize = resizeByAnalysis;
             this.Resizing = data.Resizing;
 
             m_tag = data.Tag;

@@ -119,11 +119,14 @@ namespace MoveGraphLibrary
             return true;
         }
 
+        // the objects that moved along with the caught one get their covers at the new places
         public bool Release()
         {
             bool bCaught = iCaughtObject >= 0;
             iWasCaughtObject = iCaughtObject;
             iCaughtObject = -1;
+            if (bCaught)
+                CheckDependentFrames();
             return bCaught;
         }
 
