@@ -6,6 +6,9 @@ namespace MoveGraphLibrary
 {
     public static class Auxi_Common
     {
+        // What the library is, for its logo's tooltip and its About form
+        public const string LogoText = "MoveGraphLibrary: graphical objects and controls that the user moves and resizes with the mouse.";
+
         /// <summary>
         /// The screen location of a form near a screen point, shifted by space: moved back so that
         /// the form ends by xRight and yBottom, but never above or left of the screen's corner.

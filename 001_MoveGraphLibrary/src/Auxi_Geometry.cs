@@ -97,5 +97,41 @@ namespace MoveGraphLibrary
             int x = rcFrame.Left + 8 + Convert.ToInt32(coefAlignment * (rcFrame.Width - width - 16));
             return new Rectangle(x, rcFrame.Top - sizeTitle.Height / 2, width, sizeTitle.Height);
         }
+    
+        /// <summary>
+        /// The nine basis points, in TextBasis order, of a text of the given size whose basis
+        /// point stands at the anchor and which is turned by the angle in degrees around it.
+        /// </summary>
+        internal static Point[] TextBasisPoints(Point ptAnchor, TextBasis basis, SizeF size, double angleDegree)
+        {
+            double angle = angleDegree * Math.PI / 180;
+            double cos = Math.Cos(angle);
+            double sin = Math.Sin(angle);
+            double x0 = size.Width * ((int)basis % 3) / 2;
+            double y0 = size.Height * ((int)basis / 3) / 2;
+            Point[] pts = new Point[9];
+            for (int i = 0; i < 9; i++)
+            {
+                double x = size.Width * (i % 3) / 2 - x0;
+                double y = size.Height * (i / 3) / 2 - y0;
+                pts[i] = new Point(ptAnchor.X + Convert.ToInt32(x * cos - y * sin),
+                                   ptAnchor.Y + Convert.ToInt32(x * sin + y * cos));
+            }
+            return pts;
+        }
+
+        // The rectangle around the points
+        internal static Rectangle RectangleAround(Point[] pts)
+        {
+            int xL = pts[0].X, xR = pts[0].X, yT = pts[0].Y, yB = pts[0].Y;
+            foreach (Point pt in pts)
+            {
+                xL = Math.Min(xL, pt.X);
+                xR = Math.Max(xR, pt.X);
+                yT = Math.Min(yT, pt.Y);
+                yB = Math.Max(yB, pt.Y);
+            }
+            return Rectangle.FromLTRB(xL, yT, xR, yB);
+        }
     }
 }

@@ -114,7 +114,8 @@ namespace MoveGraphLibrary
 
         public void Draw(Graphics grfx)
         {
-            Auxi_Drawing.DrawText(grfx, m_text, m_font, m_angle, m_color, Location, TextBasis.M);
+            if (Visible)
+                Auxi_Drawing.DrawText(grfx, m_text, m_font, m_angle, m_color, Location, TextBasis.M);
         }
 
         // one node over the text; a comment that is not movable can't be caught

@@ -754,7 +754,7 @@ namespace MoveGraphLibrary
 				}
 
 				if ((gocaught is ElasticGroup || gocaught is FramedControl ||
-					gocaught is CommentedControlLTP))
+					gocaught is CommentedControl))
 						Update();
 				Invalidate();
 			}
