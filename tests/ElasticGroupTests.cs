@@ -135,30 +135,16 @@ namespace Tests
             }
         }
 
-        // a mouse event raised on the form, as the user's press, move or release raises it
-        private static void Mouse(Form form, string name, MouseButtons mb, Point pt)
-        {
-            typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { new MouseEventArgs(mb, 1, pt.X, pt.Y, 0) });
-        }
-
         private static Form_ArbitraryGroupParams OpenDialog(GroupForm form, EventHandler onChanged)
         {
             form.group.ParametersDialog(form, new Point(50, 50), onChanged);
             return (Form_ArbitraryGroupParams)form.OwnedForms[0];
         }
 
-        private static void ClearDialogLayout()
-        {
-            string path = Auxi_DLL_Internal.PathDefinedByExecutable() + "Form_ArbitraryGroupParams";
-            if (Registry.CurrentUser.OpenSubKey(path) != null)
-                Registry.CurrentUser.DeleteSubKeyTree(path);
-        }
-
         [Fact]
         public void TuningDialogChangesTheGroup()
         {
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_ArbitraryGroupParams");
             using (GroupForm form = new GroupForm(true))
             {
                 form.Show();
@@ -173,8 +159,7 @@ namespace Tests
 
                 CheckBox check = (CheckBox)dlg.Controls["checkShowFrame"];
                 check.Checked = false;
-                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(check, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                Ui.Raise(check, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
                 Assert.False(gvp.ShowFrame);
                 Assert.Equal(2, nChanged);
 
@@ -188,22 +173,20 @@ namespace Tests
                         if (mover.Catch(new Point(x, y), MouseButtons.Left) && mover.CaughtSource is HorTrackBarSlider)
                             ptSlider = new Point(x, y);
                 mover.Release();
-                Mouse(dlg, "OnMouseDown", MouseButtons.Left, ptSlider);
-                Mouse(dlg, "OnMouseMove", MouseButtons.Left, ptSlider - new Size(300, 0));
-                Mouse(dlg, "OnMouseUp", MouseButtons.Left, ptSlider - new Size(300, 0));
+                Ui.Drag(dlg, MouseButtons.Left, ptSlider, ptSlider - new Size(300, 0));
                 Assert.Equal(0, gvp.Transparency);
                 Assert.Equal(255, form.group.BackColor.A);
                 Assert.True(nChanged > 2);
 
                 dlg.Close();
             }
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_ArbitraryGroupParams");
         }
 
         [Fact]
         public void TuningDialogKeepsItsLayout()
         {
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_ArbitraryGroupParams");
             using (GroupForm form = new GroupForm(true))
             {
                 form.Show();
@@ -213,18 +196,14 @@ namespace Tests
 
                 // the side spaces group dragged by its frame
                 Point pt = new Point(numLeft.Left - 3, numLeft.Top - 3);
-                Mouse(dlg, "OnMouseDown", MouseButtons.Left, pt);
-                Mouse(dlg, "OnMouseMove", MouseButtons.Left, pt + new Size(25, 15));
-                Mouse(dlg, "OnMouseUp", MouseButtons.Left, pt + new Size(25, 15));
+                Ui.Drag(dlg, MouseButtons.Left, pt, pt + new Size(25, 15));
                 Assert.Equal(ptNum + new Size(25, 15), numLeft.Location);
 
                 // the check box by its label
                 Control check = dlg.Controls["checkSpreadInside"];
                 Point ptCheck = check.Location;
                 pt = new Point(check.Right + 8, check.Top + check.Height / 2);
-                Mouse(dlg, "OnMouseDown", MouseButtons.Left, pt);
-                Mouse(dlg, "OnMouseMove", MouseButtons.Left, pt + new Size(-10, 5));
-                Mouse(dlg, "OnMouseUp", MouseButtons.Left, pt + new Size(-10, 5));
+                Ui.Drag(dlg, MouseButtons.Left, pt, pt + new Size(-10, 5));
                 Assert.Equal(ptCheck + new Size(-10, 5), check.Location);
                 dlg.Close();
 
@@ -233,7 +212,7 @@ namespace Tests
                 Assert.Equal(ptCheck + new Size(-10, 5), dlg.Controls["checkSpreadInside"].Location);
                 dlg.Close();
             }
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_ArbitraryGroupParams");
         }
     }
 }

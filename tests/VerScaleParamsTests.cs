@@ -38,38 +38,17 @@ namespace Tests
             return (T)dlg.Controls.Find(name, true)[0];
         }
 
-        // an event raised on a control, as the user's key, click or mouse raises it
-        private static void Raise(Control ctrl, string name, EventArgs e)
-        {
-            typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(ctrl, new object[] { e });
-        }
-
         private static void Enter(Form dlg, string name, string txt)
         {
             TextBox box = Find<TextBox>(dlg, name);
             box.Text = txt;
-            Raise(box, "OnKeyPress", new KeyPressEventArgs('\r'));
-        }
-
-        private static void Mouse(Form dlg, MouseButtons mb, Point ptFrom, Point ptTo)
-        {
-            Raise(dlg, "OnMouseDown", new MouseEventArgs(mb, 1, ptFrom.X, ptFrom.Y, 0));
-            Raise(dlg, "OnMouseMove", new MouseEventArgs(mb, 0, ptTo.X, ptTo.Y, 0));
-            Raise(dlg, "OnMouseUp", new MouseEventArgs(mb, 1, ptTo.X, ptTo.Y, 0));
-        }
-
-        private static void ClearDialogLayout()
-        {
-            string path = Auxi_DLL_Internal.PathDefinedByExecutable() + "Form_VerScaleParams";
-            if (Registry.CurrentUser.OpenSubKey(path) != null)
-                Registry.CurrentUser.DeleteSubKeyTree(path);
+            Ui.Raise(box, "OnKeyPress", new KeyPressEventArgs('\r'));
         }
 
         [Fact]
         public void ValuesAndGridFromTheDialog()
         {
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
             using (ScaleForm form = new ScaleForm())
             {
                 form.Show();
@@ -100,13 +79,13 @@ namespace Tests
                 dlg.Close();
                 Assert.Null(form.scale.VerParamsForm);
             }
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
         }
 
         [Fact]
         public void TicksVisibilityAndCommentsFromTheDialog()
         {
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
             using (ScaleForm form = new ScaleForm())
             {
                 form.Show();
@@ -121,7 +100,7 @@ namespace Tests
 
                 CheckBox check = Find<CheckBox>(dlg, "checkMainLine");
                 check.Checked = false;
-                Raise(check, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                Ui.Raise(check, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
                 Assert.False(form.scale.ShowLine);
 
                 Find<Button>(dlg, "btnFlipTicks").PerformClick();
@@ -149,13 +128,13 @@ namespace Tests
                 Assert.True(form.nChanged >= 8);
                 dlg.Close();
             }
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
         }
 
         [Fact]
         public void SampleSetsTheNumbersAndTheLayoutIsKept()
         {
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
             using (ScaleForm form = new ScaleForm())
             {
                 form.Show();
@@ -174,18 +153,18 @@ namespace Tests
                             spots[mover.CaughtNode] = new Point(x, y);
                 mover.Release();
                 Point ptNW = spots[(int)TextBasis.NW] + new Size(2, 2);
-                Raise(dlg, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, ptNW.X, ptNW.Y, 0));
-                Raise(dlg, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, ptNW.X, ptNW.Y, 0));
+                Ui.Raise(dlg, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, ptNW.X, ptNW.Y, 0));
+                Ui.Raise(dlg, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, ptNW.X, ptNW.Y, 0));
                 Assert.Equal(TextBasis.NW, form.scale.RotationCenter);
                 Assert.Equal(ptNW.X - sketch.Anchor.X, form.scale.RotCenterXshift);
 
                 // a left drag moves the centre, a right drag turns the numbers
                 Point ptAnchor = sample.AnchorPoint;
-                Mouse(dlg, MouseButtons.Left, ptAnchor, ptAnchor + new Size(5, 7));
+                Ui.Drag(dlg, MouseButtons.Left, ptAnchor, ptAnchor + new Size(5, 7));
                 Assert.Equal(ptAnchor.X + 5 - sketch.Anchor.X, form.scale.RotCenterXshift);
                 Assert.Equal(ptAnchor.Y + 7 - sketch.Anchor.Y, form.scale.RotCenterYshift);
                 Point ptText = spots[(int)TextBasis.E] + new Size(5, 7);
-                Mouse(dlg, MouseButtons.Right, ptText, ptText + new Size(0, 30));
+                Ui.Drag(dlg, MouseButtons.Right, ptText, ptText + new Size(0, 30));
                 Assert.True(form.scale.NumbersAngle > 10);
                 Assert.Equal(sample.Angle, form.scale.NumbersAngle_Radian, 6);
 
@@ -193,7 +172,7 @@ namespace Tests
                 Control textLT = Find<Control>(dlg, "textLT");
                 Point ptLT = textLT.Location;
                 Point pt = new Point(textLT.Right + 2, textLT.Bottom + 2);
-                Mouse(dlg, MouseButtons.Left, pt, pt + new Size(6, 4));
+                Ui.Drag(dlg, MouseButtons.Left, pt, pt + new Size(6, 4));
                 Assert.Equal(ptLT + new Size(6, 4), textLT.Location);
                 dlg.Close();
 
@@ -201,13 +180,13 @@ namespace Tests
                 Assert.Equal(ptLT + new Size(6, 4), Find<Control>(dlg, "textLT").Location);
                 dlg.Close();
             }
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
         }
 
         [Fact]
         public void LinesGroupMenu()
         {
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
             using (ScaleForm form = new ScaleForm())
             {
                 form.Show();
@@ -216,7 +195,7 @@ namespace Tests
                     BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
                 Point pt = new Point(group.FrameArea.Left - 2, group.FrameArea.Bottom + 2);
 
-                Mouse(dlg, MouseButtons.Right, pt, pt);
+                Ui.Drag(dlg, MouseButtons.Right, pt, pt);
                 ContextMenuStrip menu = dlg.ContextMenuStrip;
                 Assert.Equal("menuOnGroupLines", menu.Name);
                 Rectangle rcFrame = group.FrameArea;
@@ -226,7 +205,7 @@ namespace Tests
                 Assert.Equal(1, group.InvisibleElementsNumber);
                 Assert.NotEqual(rcFrame, group.FrameArea);
                 pt = new Point(group.FrameArea.Left - 2, group.FrameArea.Bottom + 2);
-                Mouse(dlg, MouseButtons.Right, pt, pt);
+                Ui.Drag(dlg, MouseButtons.Right, pt, pt);
                 menu.Items["miShowAllElements"].PerformClick();
                 Assert.Equal(0, group.InvisibleElementsNumber);
                 Assert.Equal(rcFrame, group.FrameArea);
@@ -240,11 +219,11 @@ namespace Tests
                 dlgGroup.Close();
 
                 // a right click on empty space gives the other menu
-                Mouse(dlg, MouseButtons.Right, new Point(2, 2), new Point(2, 2));
+                Ui.Drag(dlg, MouseButtons.Right, new Point(2, 2), new Point(2, 2));
                 Assert.Equal("contextMenuOnEmpty", dlg.ContextMenuStrip.Name);
                 dlg.Close();
             }
-            ClearDialogLayout();
+            Ui.ClearDialogLayout("Form_VerScaleParams");
         }
     }
 }
