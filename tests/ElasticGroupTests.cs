@@ -95,7 +95,7 @@ namespace Tests
                 ElasticGroup titled = new ElasticGroup(form, new Control[] { new Button() { Bounds = new Rectangle(0, 50, 20, 20) } },
                     "A long title of the group");
                 Assert.Equal(16 + Auxi_Geometry.RoundMeasureString(form, "A long title of the group").Width
-                    + 2 * titled.GroupVisibleParameters.TitleSideSpace, titled.FrameArea.Width);
+                    + 2 * new GroupVisibleParameters(form, "T", 0L, false).TitleSideSpace, titled.FrameArea.Width);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Tests
                 form.Show();
                 int nChanged = 0;
                 Form_ArbitraryGroupParams dlg = OpenDialog(form, delegate { nChanged++; });
-                GroupVisibleParameters gvp = form.group.GroupVisibleParameters;
+                GroupVisibleParameters gvp = dlg.GroupVisibleParameters;
                 Rectangle rcFrame = form.group.FrameArea;
 
                 ((NumericUpDown)dlg.Controls["numericUD_Left"]).Value = 15;
@@ -175,7 +175,7 @@ namespace Tests
                 mover.Release();
                 Ui.Drag(dlg, MouseButtons.Left, ptSlider, ptSlider - new Size(300, 0));
                 Assert.Equal(0, gvp.Transparency);
-                Assert.Equal(255, form.group.BackColor.A);
+                Assert.Equal(255, gvp.GroupBackColor.A);
                 Assert.True(nChanged > 2);
 
                 dlg.Close();

@@ -215,7 +215,7 @@ namespace Tests
 
                 menu.Items["miModifyGroup"].PerformClick();
                 Form_ArbitraryGroupParams dlgGroup = (Form_ArbitraryGroupParams)dlg.OwnedForms[0];
-                Assert.Same(group.GroupVisibleParameters, dlgGroup.GroupVisibleParameters);
+                Assert.Equal("Group \"Lines and ticks\"", dlgGroup.Text);
                 dlgGroup.Close();
 
                 // a right click on empty space gives the other menu

@@ -37,18 +37,18 @@ namespace MoveGraphLibrary
             m_cursor = Cursors.SizeAll;
         }
 
-        public int Number { get { return m_number; } }
+        internal int Number { get { return m_number; } }
 
-        public Cursor Cursor { get { return m_cursor; } }
+        internal Cursor Cursor { get { return m_cursor; } }
 
-        public bool Clearance
+        internal bool Clearance
         {
             get { return bClearance; }
             set { bClearance = value; }
         }
 
         // a circle of radius 0 holds no point
-        public bool Contains(Point pt)
+        internal bool Contains(Point pt)
         {
             if (bCircle)
             {

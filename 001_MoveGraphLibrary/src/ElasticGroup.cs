@@ -116,8 +116,6 @@ namespace MoveGraphLibrary
             }
         }
 
-        public string Title { get { return m_title; } }
-
         public Rectangle FrameArea { get { return rcFrame; } }
 
         // the frame with the title that stands above its top line
@@ -134,7 +132,6 @@ namespace MoveGraphLibrary
 
         public int[] SideSpaces
         {
-            get { return visparams.SideSpaces; }
             set
             {
                 visparams.SideSpaces = value;
@@ -142,12 +139,9 @@ namespace MoveGraphLibrary
             }
         }
 
-        public GroupVisibleParameters GroupVisibleParameters { get { return visparams; } }
-
         // the font of the title and of the elements
         public Font Font
         {
-            get { return visparams.ElementsFont; }
             set
             {
                 visparams.TitleFont = value;
@@ -162,7 +156,6 @@ namespace MoveGraphLibrary
 
         public Color ElementsColor
         {
-            get { return visparams.ElementsColor; }
             set
             {
                 visparams.ElementsColor = value;
@@ -174,7 +167,6 @@ namespace MoveGraphLibrary
         // the back colour, which goes into the inner groups when it spreads inside
         public Color BackColor
         {
-            get { return visparams.GroupBackColor; }
             set
             {
                 visparams.GroupBackColor = value;
@@ -195,7 +187,6 @@ namespace MoveGraphLibrary
 
         public bool CommentsMovable
         {
-            get { return bCommentsMovable; }
             set
             {
                 bCommentsMovable = value;

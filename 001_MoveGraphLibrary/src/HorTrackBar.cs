@@ -43,13 +43,13 @@ namespace MoveGraphLibrary
         public Rectangle BarArea { get { return rcBar; } }
 
         // the ticks' side of the bar; the slider stands on the other side
-        public Side TicksSide { get { return sideTicks; } }
+        internal Side TicksSide { get { return sideTicks; } }
 
-        public int SliderWidth { get { return wSlider; } }
+        internal int SliderWidth { get { return wSlider; } }
 
-        public int SliderTip { get { return hSliderTip; } }
+        internal int SliderTip { get { return hSliderTip; } }
 
-        public int SliderHeight { get { return hSlider; } }
+        internal int SliderHeight { get { return hSlider; } }
 
         public double PositionCoefficient
         {

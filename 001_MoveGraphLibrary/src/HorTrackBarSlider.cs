@@ -26,13 +26,13 @@ namespace MoveGraphLibrary
         }
 
         // the x of the slider's middle
-        public int X
+        internal int X
         {
             get { return bar.BarArea.Left + Convert.ToInt32(coef * bar.BarArea.Width); }
         }
 
         // the slider's rectangle: its tip touches the bar on the bar's side of the ticks
-        public Rectangle Area
+        internal Rectangle Area
         {
             get
             {
