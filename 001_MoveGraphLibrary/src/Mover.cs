@@ -75,24 +75,30 @@ namespace MoveGraphLibrary
         /// </summary>
         public bool Catch(Point pt, MouseButtons mb, bool bVisibleOnly)
         {
-            iCaughtObject = -1;
-            iCaughtNode = -1;
+            CoverNode node;
+            iCaughtObject = ObjectAt(pt, bVisibleOnly, out node);
+            iCaughtNode = (node != null) ? node.Number : -1;
+            if (iCaughtObject < 0)
+                return false;
+            catcher = mb;
+            ptLast = pt;
+            return true;
+        }
+
+        // the index of the first object whose cover holds the point, and its node; or -1
+        private int ObjectAt(Point pt, bool bVisibleOnly, out CoverNode node)
+        {
             for (int i = 0; i < elements.Count; i++)
             {
                 GraphicalObject source = elements[i].Source;
                 if ((bVisibleOnly && !source.Visible) || source.Cover == null)
                     continue;
-                CoverNode node = source.Cover.NodeAt(pt);
+                node = source.Cover.NodeAt(pt);
                 if (node != null)
-                {
-                    iCaughtObject = i;
-                    iCaughtNode = node.Number;
-                    catcher = mb;
-                    ptLast = pt;
-                    return true;
-                }
+                    return i;
             }
-            return false;
+            node = null;
+            return -1;
         }
 
         /// <summary>
@@ -139,16 +145,9 @@ namespace MoveGraphLibrary
 
         private Cursor CursorAt(Point pt)
         {
-            foreach (MoverElement elem in elements)
-            {
-                if (elem.Source.Visible && elem.Source.Cover != null)
-                {
-                    CoverNode node = elem.Source.Cover.NodeAt(pt);
-                    if (node != null)
-                        return node.Cursor;
-                }
-            }
-            return Cursors.Default;
+            CoverNode node;
+            ObjectAt(pt, true, out node);
+            return (node != null) ? node.Cursor : Cursors.Default;
         }
     }
 }
