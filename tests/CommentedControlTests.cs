@@ -54,6 +54,11 @@ namespace Tests
                 Assert.Equal(ptMoved + new Size(10, 10), cc.Comment.Location);
                 Assert.True(mover.Catch(cc.Comment.Location, MouseButtons.Left));
                 Assert.Same(cc.Comment, mover.CaughtSource);
+                mover.Release();
+
+                // hidden with its control, the comment is not caught
+                cc.Visible = false;
+                Assert.False(mover.Catch(cc.Comment.Location, MouseButtons.Left));
             }
         }
 
@@ -194,6 +199,10 @@ namespace Tests
                 Assert.Equal(12, cc.ID);
                 Assert.Equal(12, cc.Comment.ParentID);
                 Assert.Equal(new Point(60, -4), cc.Comment.Location);
+
+                // a control given that comment becomes its parent
+                CommentedControl other = new CommentedControl(form, new Button(), cc.Comment);
+                Assert.Equal(other.ID, other.Comment.ParentID);
             }
         }
     }

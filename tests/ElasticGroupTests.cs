@@ -89,6 +89,14 @@ namespace Tests
                 Assert.False(form.ctrls[2].Visible);
                 Assert.Equal(Rectangle.FromLTRB(90, 100 - 12 - hTitle / 2, 274, 146), group.FrameArea);
 
+                // an inner group hidden in its outer group: its controls are not caught
+                Point ptFrame = new Point(form.ctrls[0].Left - 3, form.ctrls[0].Top + 15);
+                Assert.True(form.mover.Catch(ptFrame, MouseButtons.Left));
+                form.mover.Release();
+                ElasticGroup outer = new ElasticGroup(form, new List<ElasticGroupElement> { new ElasticGroupElement(group) }, "Outer");
+                outer.Elements[0].Visible = false;
+                Assert.False(form.mover.Catch(ptFrame, MouseButtons.Left));
+
                 // without a title the frame is as wide as the elements; a long title widens it
                 ElasticGroup plain = new ElasticGroup(form, new Control[] { new Button() { Bounds = new Rectangle(0, 50, 20, 20) } });
                 Assert.Equal(new Rectangle(-6, 44, 32, 32), plain.FrameArea);

@@ -83,6 +83,7 @@ namespace Tests
                     Assert.Equal(text.Text, copy.Text);
                     Assert.Equal(text.Font, copy.Font);
                     Assert.Equal(text.Color.ToArgb(), copy.Color.ToArgb());
+                    Assert.True(text.IsEqual(copy));
                 }
             }
         }

@@ -109,8 +109,16 @@ namespace Tests
                 {
                     Button b1 = new Button() { MinimumSize = (Size)c[0], MaximumSize = (Size)c[1] };
                     Button b2 = new Button() { MinimumSize = (Size)c[0], MaximumSize = (Size)c[1] };
-                    Assert.Equal((Resizing)c[3], new FramedControl(b1, (Resizing)c[2]).Resizing);
-                    Assert.Equal((Resizing)c[3], new CommentedControl(form, b2, (Resizing)c[2], Side.E, "C").Resizing);
+                    FramedControl fc = new FramedControl(b1, (Resizing)c[2]);
+                    CommentedControl cc = new CommentedControl(form, b2, (Resizing)c[2], Side.E, "C");
+                    Assert.Equal((Resizing)c[3], fc.Resizing);
+                    Assert.Equal((Resizing)c[3], cc.Resizing);
+
+                    // the setters take the same rule, also after None
+                    fc.Resizing = cc.Resizing = Resizing.None;
+                    fc.Resizing = cc.Resizing = (Resizing)c[2];
+                    Assert.Equal((Resizing)c[3], fc.Resizing);
+                    Assert.Equal((Resizing)c[3], cc.Resizing);
                 }
             }
         }

@@ -75,7 +75,6 @@ namespace MoveGraphLibrary
             m_comment.ParentID = ID;
             // The range must exist before the Resizing setter, which reads resizeByAnalysis.
             ResizingAndRange();
-            resize = resizeByAnalysis;
             // Goes through the setter, so a saved mode the limits do not allow is reduced as in
             // DefineResize.
             Resizing = data.Resizing;
@@ -439,7 +438,7 @@ namespace MoveGraphLibrary
         public CommentedControl(Form form, Control ctrl, Resizing resizeForced, int nodesize, int frwidth, CommentToRect cmnt)
         {
             // An existing comment is given this control's bounds as parent, so it follows this
-            // control from now on; its ParentID is not changed here.
+            // control from now on, and its ParentID is this control's ID.
             cmnt.ParentRect = ctrl.Bounds;
 
             formParent = form;
@@ -448,6 +447,7 @@ namespace MoveGraphLibrary
             m_framewidth = Math.Max(Math.Abs(frwidth), 2);
             nodesOut   = Math.Max(m_framewidth, Math.Abs(nodesize));
             m_comment = cmnt;
+            m_comment.ParentID = ID;
             ResizingAndRange();
             DefineResize(resizeForced);
 
@@ -1338,11 +1338,12 @@ namespace MoveGraphLibrary
             {
                 return base.Visible;
             }
-            // Only the control's Visible is set here; the comment is not switched here.
+            // The control and the comment are switched with the element.
             set
             {
                 base.Visible = value;
                 m_control.Visible = value;
+                m_comment.Visible = value;
             }
         }
 
@@ -1544,9 +1545,8 @@ namespace MoveGraphLibrary
             {
                 return resize;
             }
-            // Same rule as DefineResize, except that for NS or WE a non-None value keeps the
-            // current setting instead of restoring the analysed one, so after setting None it
-            // cannot be returned to NS or WE through this setter.
+            // Same rule as DefineResize: for NS or WE any value other than None restores the
+            // analysed one.
             set
             {
                 switch (resizeByAnalysis)
@@ -1561,7 +1561,7 @@ namespace MoveGraphLibrary
 
                     case Resizing.NS:
                     case Resizing.WE:
-                        resize = (value == Resizing.None) ? Resizing.None : resize;
+                        resize = (value == Resizing.None) ? Resizing.None : resizeByAnalysis;
                         break;
                 }
                 // The cover carries the resizing mode, so it must be rebuilt for the change to

@@ -118,6 +118,18 @@ namespace MoveGraphLibrary
 
         public Rectangle FrameArea { get { return rcFrame; } }
 
+        // each element is switched with the group
+        public new bool Visible
+        {
+            get { return base.Visible; }
+            set
+            {
+                base.Visible = value;
+                foreach (ElasticGroupElement elem in elements)
+                    elem.Visible = value;
+            }
+        }
+
         // the frame with the title that stands above its top line
         public Rectangle RectAround
         {
@@ -457,7 +469,9 @@ namespace MoveGraphLibrary
                 group.bElementsMovable = Convert.ToBoolean(strs[3]);
                 group.CommentsMovable = Convert.ToBoolean(strs[4]);
                 group.m_tag = strs[5];
-                group.Visible = Convert.ToBoolean(strs[6]);
+                // a shown group keeps the saved visibility of each element
+                if (!Convert.ToBoolean(strs[6]))
+                    group.Visible = false;
                 group.Update();
                 return group;
             }

@@ -53,7 +53,6 @@ namespace MoveGraphLibrary
             // The Resizing setter below checks resizeByAnalysis, so the analysis has to run before
             // the saved resizing value is assigned.
             this.ResizingAndRange();
-            resize = resizeByAnalysis;
             this.Resizing = data.Resizing;
 
             m_tag = data.Tag;
@@ -267,8 +266,7 @@ namespace MoveGraphLibrary
             set
             {
                 // The same narrowing rule as the constructor applies. When only NS or WE resizing
-                // is possible, the only value that takes effect is None; any other value leaves
-                // the current setting as it is.
+                // is possible, None takes effect and any other value restores the analysed one.
                 switch (resizeByAnalysis)
                 { 
                     case Resizing.Any:
@@ -278,8 +276,7 @@ namespace MoveGraphLibrary
                     case Resizing.NS:
                     case Resizing.WE:
 
-                        if (value == Resizing.None)
-                            resize = Resizing.None;
+                        resize = (value == Resizing.None) ? Resizing.None : resizeByAnalysis;
 
                         break;
                 

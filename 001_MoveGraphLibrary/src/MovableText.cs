@@ -82,12 +82,10 @@ namespace MoveGraphLibrary
 		/// </summary>
 		public bool IsEqual(MovableText textCompare)
 		{
-			// Compares the Font by reference, so equal fonts held in separate instances count as
-			// different.
 			return (m_text == textCompare.Text
 				&& ptMiddle == textCompare.Location
 				&& m_color == textCompare.Color
-				&& m_font == textCompare.Font);
+				&& m_font.Equals(textCompare.Font));
 		}
 
 		/// <summary>
