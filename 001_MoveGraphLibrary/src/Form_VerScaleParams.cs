@@ -286,7 +286,7 @@ namespace MoveGraphLibrary
 			int w2 = checkNumRB.Width + spaces.HorMin/2 +
 				panelOrigin.Width + spaces.HorMin + textStep.Width;
 			int w3 = 3 * btnNumsFont.Width + spaces.HorMin + comboFormat.Width + 
-				spaces.HorMin + Convert.ToInt32 (sizefStrsNumbers[6].Width);
+				spaces.HorMin + Convert.ToInt32 (sizefStrsNumbers[8].Width);
 			int wMax = Math.Max (Math.Max (w1, w2), w3);
 
 			result.Width = spaces.Left_inFrame + wMax + spaces.Right_inFrame;
