@@ -19,16 +19,16 @@ namespace MoveGraphLibrary
 
         Point ptMouseInit;
 
-        private EventHandler q;
+        private EventHandler changed;
         public event EventHandler Changed
         {
             add
             {
-                q += value;
+                changed += value;
             }
             remove
             {
-                q -= value;
+                changed -= value;
             }
         }
 
@@ -166,7 +166,7 @@ namespace MoveGraphLibrary
             int iTextShift = sizeText.Height / 2;
             // This is the label's position along the bar, pulled back by half its width measured
             // in bar lengths. A text 100 wide on a bar 200 wide gives 1 - 100/200/2 = 0.75.
-            double fX = 1.0 - (double)sizeText.Width / (double)trackbarTransparency.BarArea.Width / 2.0;
+            double fX = 1.0 - (double)sizeText.Width / trackbarTransparency.BarArea.Width / 2.0;
             trackbarTransparency.AddComment(fX, -iTextShift, "Transparency", fntSelected, 0, ForeColor, true);
             trackbarTransparency.AddComment(0.0, iTextShift, "0", fntSelected, 0, ForeColor, false);
             trackbarTransparency.AddComment(1.0, iTextShift, "1", fntSelected, 0, ForeColor, false);
@@ -305,10 +305,8 @@ namespace MoveGraphLibrary
                 // travelled at most 3 pixels between press and release.
                 if ((e.Button == MouseButtons.Right) && (Auxi_Geometry.Distance(ptMouse_Down, e.Location) <= 3))
                 {
-                    {
-                        ptMouse_Up = e.Location;
-                        ContextMenuStrip = menuAnywhere;
-                    }
+                    ptMouse_Up = e.Location;
+                    ContextMenuStrip = menuAnywhere;
                 }
             }
         }
@@ -323,9 +321,9 @@ namespace MoveGraphLibrary
                 {
                     double fCoef = (mover.CaughtSource as HorTrackBarSlider).PositionCoefficient;
                     gvpSrc.Transparency = fCoef;
-                    if (q != null)
+                    if (changed != null)
                     {
-                        q(this, new EventArgs());
+                        changed(this, new EventArgs());
                     }
                     Invalidate();
                 }
@@ -377,8 +375,8 @@ namespace MoveGraphLibrary
                 sides[iSide] = space;
                 gvpSrc.SideSpaces = sides;
                 groupSpaces.SideSpaces = sides;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 Invalidate();
             }
         }
@@ -389,8 +387,8 @@ namespace MoveGraphLibrary
             if (dlgColor.ShowDialog() == DialogResult.OK)
             {
                 gvpSrc.FrameColor = dlgColor.Color;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 Invalidate();
             }
         }
@@ -402,8 +400,8 @@ namespace MoveGraphLibrary
             if (dlgColor.ShowDialog() == DialogResult.OK)
             {
                 gvpSrc.TitleColor = dlgColor.Color;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 Invalidate();
             }
         }
@@ -415,8 +413,8 @@ namespace MoveGraphLibrary
             if (dlgFont.ShowDialog() == DialogResult.OK)
             {
                 gvpSrc.TitleFont = dlgFont.Font;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 Invalidate();
             }
         }
@@ -428,8 +426,8 @@ namespace MoveGraphLibrary
             if (dlgColor.ShowDialog() == DialogResult.OK)
             {
                 gvpSrc.ElementsColor = dlgColor.Color;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 Invalidate();
             }
         }
@@ -441,8 +439,8 @@ namespace MoveGraphLibrary
             if (dlgFont.ShowDialog() == DialogResult.OK)
             {
                 gvpSrc.ElementsFont = dlgFont.Font;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 Invalidate();
             }
         }
@@ -454,8 +452,8 @@ namespace MoveGraphLibrary
             if (dlgColor.ShowDialog() == DialogResult.OK)
             {
                 gvpSrc.GroupBackColor = dlgColor.Color;
-                if (q != null)
-                { q(this, new EventArgs()); }
+                if (changed != null)
+                { changed(this, new EventArgs()); }
                 // After the colour is set, the slider is set again from the parameters so it shows
                 // whatever transparency they now hold.
                 trackbarTransparency.PositionCoefficient = gvpSrc.Transparency;
@@ -466,8 +464,8 @@ namespace MoveGraphLibrary
         private void MouseClick_checkSpreadInside(object sender, MouseEventArgs e)
         {
             gvpSrc.BackColorSpreadInside = (sender as CheckBox).Checked;
-            if (q != null)
-            { q(this, new EventArgs()); }
+            if (changed != null)
+            { changed(this, new EventArgs()); }
             Invalidate();
         }
         /// ===========================================================================================================
@@ -475,8 +473,8 @@ namespace MoveGraphLibrary
         {
             gvpSrc.ShowFrame = (sender as CheckBox).Checked;
             btnFrameColor.Enabled = gvpSrc.ShowFrame;
-            if (q != null)
-            { q(this, new EventArgs()); }
+            if (changed != null)
+            { changed(this, new EventArgs()); }
             Invalidate();
         }
         /// ===========================================================================================================
@@ -523,7 +521,7 @@ namespace MoveGraphLibrary
                     key.SetValue(nameSizes, new String[] { version.ToString(),
                                                            ClientSize.Width.ToString(),
                                                            ClientSize.Height.ToString(),
-                                                           fntSelected.Name.ToString(),
+                                                           fntSelected.Name,
                                                            fntSelected.SizeInPoints.ToString(),
                                                            ((int)fntSelected.Style).ToString(),
                                                            btnBackColor.Location.X.ToString(),
@@ -563,7 +561,7 @@ namespace MoveGraphLibrary
                     // Saved data is used only if it has at least the 12 items written by
                     // SaveInfoToRegistry and its first item, the version, is at least 606.
                     // Anything else leaves the default layout to InitParams.
-                    if ((strs != null) && (strs.Length >= 12) && (Convert.ToInt32(strs[0]) >= 606))
+                    if ((strs != null) && (strs.Length >= 12) && (Convert.ToInt32(strs[0]) >= version))
                     {
                         ClientSize = Auxi_Convert.ToSize(strs, 1);
                         fntSelected = Auxi_Convert.ToFont(strs, 3);
