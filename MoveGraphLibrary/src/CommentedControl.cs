@@ -15,7 +15,7 @@ namespace MoveGraphLibrary
         /// Written first by both the registry and file formats and checked by both readers; a
         /// record with another value is not loaded.
         /// </summary>
-        private int     m_version = 606;
+        private const int m_version = 606;
 
         private Form    formParent;
         private Control m_control;
@@ -27,7 +27,7 @@ namespace MoveGraphLibrary
         /// Node size starts at 6, the same as the default frame width, and is never set below the
         /// frame width.
         /// </summary>
-        private int     nodesOut   = 6;
+        private int     m_nodesize = 6;
         private int     m_framewidth = 6;
         private Resizing resize;
         private RectRange range;
@@ -68,7 +68,7 @@ namespace MoveGraphLibrary
             // keeps its own back color.
             if (bControlColorChanged) ControlColor = data.ControlColor;
             
-            nodesOut   = data.NodeSize;
+            m_nodesize = data.NodeSize;
             m_framewidth = data.FrameWidth;
             // The comment is built from the restored bounds, so the bounds must be applied first.
             m_comment  = new CommentToRect(form, m_control.Bounds, data.XCoefficient, data.YCoefficient, data.Text, data.CommentFont, data.Angle_Degree, data.CommentColor);
@@ -116,7 +116,7 @@ namespace MoveGraphLibrary
             // Frame width is at least 2 and node size at least the frame width; with the defaults
             // (6,6) both are 6, and -3 for the frame gives 3.
             m_framewidth = Math.Max(Math.Abs(frwidth), 2);
-            nodesOut   = Math.Max(m_framewidth, Math.Abs(nodesize));
+            m_nodesize = Math.Max(m_framewidth, Math.Abs(nodesize));
             // The comment is given the control's current bounds as parent, so the control must
             // already be placed.
             m_comment = new CommentToRect(form, m_control.Bounds, xCoef, yCoef, txt, fnt, angDeg, clr);
@@ -445,7 +445,7 @@ namespace MoveGraphLibrary
 
             m_control = ctrl;
             m_framewidth = Math.Max(Math.Abs(frwidth), 2);
-            nodesOut   = Math.Max(m_framewidth, Math.Abs(nodesize));
+            m_nodesize = Math.Max(m_framewidth, Math.Abs(nodesize));
             m_comment = cmnt;
             m_comment.ParentID = ID;
             ResizingAndRange();
@@ -479,10 +479,10 @@ namespace MoveGraphLibrary
         /// </summary>
         /// <param name="form">The form that contains the "control".</param>
         /// <param name="ctrl">Control.</param>
-        /// <param name="radCorners">Size of a node (square node); two nodes on each edge.</param>
+        /// <param name="nodesize">Size of a node (square node); two nodes on each edge.</param>
         /// <param name="frwidth">Width of the frame around the control.</param>
-        public CommentedControl(Form form, Control ctrl, int radCorners, int frwidth, CommentToRect cmnt)
-            : this(form, ctrl, Resizing.Any, radCorners, frwidth, cmnt) {}
+        public CommentedControl(Form form, Control ctrl, int nodesize, int frwidth, CommentToRect cmnt)
+            : this(form, ctrl, Resizing.Any, nodesize, frwidth, cmnt) {}
 
 
 
@@ -519,7 +519,7 @@ namespace MoveGraphLibrary
 
             m_control = ctrl;
             m_framewidth = Math.Max(Math.Abs(frwidth), 2);
-            nodesOut   = Math.Max(m_framewidth, Math.Abs(nodesize));
+            m_nodesize = Math.Max(m_framewidth, Math.Abs(nodesize));
             // The text is measured so the comment's centre can sit half its size plus space away
             // from the chosen side.
             Size szeTxt = Auxi_Geometry.RoundMeasureString(form, txt, fnt);
@@ -725,7 +725,7 @@ namespace MoveGraphLibrary
 
             m_control = ctrl;
             m_framewidth = Math.Max(Math.Abs(frwidth), 2);
-            nodesOut   = Math.Max(m_framewidth, Math.Abs(nodesize));
+            m_nodesize = Math.Max(m_framewidth, Math.Abs(nodesize));
             Size szeTxt = Auxi_Geometry.RoundMeasureString(form, txt, fnt);
             space = Math.Abs(space);
             Point pctrl = Auxi_Geometry.Middle(ctrl.Bounds);
@@ -989,7 +989,7 @@ namespace MoveGraphLibrary
 
             m_control = ctrl;
             m_framewidth = Math.Max(Math.Abs(frwidth), 2);
-            nodesOut   = Math.Max(m_framewidth, Math.Abs(nodesize));
+            m_nodesize = Math.Max(m_framewidth, Math.Abs(nodesize));
             Size szeTxt = Auxi_Geometry.RoundMeasureString(form, txt, fnt);
             space = Math.Abs(space);
             // The coefficient is clamped to 0..1; 0 aligns the text at the start of the side, 1 at
@@ -1311,7 +1311,7 @@ namespace MoveGraphLibrary
         /// Gets or sets the ID.
         /// <para>Its comment`s ParentID is also set.</para>
         /// </summary>
-        public long ID
+        public new long ID
         {
             // ID is redeclared here so that every change is passed on to the comment's ParentID.
             get
@@ -1332,7 +1332,7 @@ namespace MoveGraphLibrary
         /// Gets or sets a <see cref="bool"/> value indicating whether the element is visible.
         /// <para>Visibility of its related elements is also affected.</para>
         /// </summary>
-        public bool Visible
+        public new bool Visible
         {
             get
             {
@@ -1354,7 +1354,7 @@ namespace MoveGraphLibrary
         /// Gets or sets a <see cref="bool"/> value indicating whether the element is movable.
         /// <para>Movability of its comment is also affected.</para>
         /// </summary>
-        public bool Movable
+        public new bool Movable
         {
             get
             {
@@ -1508,7 +1508,7 @@ namespace MoveGraphLibrary
         /// </summary>
         public int NodeSize
         {
-            get { return nodesOut; }
+            get { return m_nodesize; }
         }
 
 
@@ -1678,7 +1678,7 @@ namespace MoveGraphLibrary
         {
             rcFrame = FrameArea;
             // The cover uses inclusive right and bottom coordinates, hence the minus 1.
-            cover = new Cover(m_control.Left, m_control.Right - 1, m_control.Top, m_control.Bottom - 1, resize, Movable, nodesOut, m_framewidth);
+            cover = new Cover(m_control.Left, m_control.Right - 1, m_control.Top, m_control.Bottom - 1, resize, Movable, m_nodesize, m_framewidth);
         }
 
 
@@ -2023,12 +2023,12 @@ namespace MoveGraphLibrary
                     m_control.MaximumSize.Width.ToString(), //   8
                     m_control.MaximumSize.Height.ToString(),//   9
                     ((int)resize).ToString(),               //  10
-                    nodesOut.ToString(),                    //  11
+                    m_nodesize.ToString(),                  //  11
                     m_framewidth.ToString(),                //  12
                     m_comment.XCoefficient.ToString(),      //  13
                     m_comment.YCoefficient.ToString(),      //  14
                     m_comment.Text,                         //  15
-                    fnt.Name.ToString(),                    //  16
+                    fnt.Name,                               //  16
                     fnt.SizeInPoints.ToString(),            //  17
                     ((int)fnt.Style).ToString(),            //  18
                     m_comment.Angle_Degree.ToString(),      //  19
@@ -2038,7 +2038,7 @@ namespace MoveGraphLibrary
                     m_comment.Color.B.ToString(),           //  23
                     ParentID.ToString(),                    //  24
                     m_tag,                                  //  25
-                    m_control.Font.Name.ToString(),         //  26
+                    m_control.Font.Name,                    //  26
                     m_control.Font.SizeInPoints.ToString(), //  27
                     ((int)m_control.Font.Style).ToString(), //  28
                     bCommentOwnFont.ToString(),             //  29
@@ -2075,7 +2075,7 @@ namespace MoveGraphLibrary
             try
             {
                 string[] a = (string[])regkey.GetValue(name);
-                if (a == null || a.Length != 37 || Convert.ToInt32(a[ 0]) != 606) return null;
+                if (a == null || a.Length != 37 || Convert.ToInt32(a[ 0]) != m_version) return null;
 
                 // Bounds and limits go onto the control before construction because the
                 // constructor derives the range and resizing from them.
@@ -2096,10 +2096,9 @@ namespace MoveGraphLibrary
                     // because setting it false copies this font to the comment.
                     cc.Control.Font = Auxi_Convert.ToFont(a, 26);
                     cc.CommentOwnFont = Convert.ToBoolean(a[29]);
-                    bool ccc = Convert.ToBoolean(a[30]);
                     // The color is applied only when it had been changed, which keeps
                     // ControlColorChanged false otherwise.
-                    if (ccc) cc.ControlColor = Auxi_Convert.ToColor(a, 31);
+                    if (Convert.ToBoolean(a[30])) cc.ControlColor = Auxi_Convert.ToColor(a, 31);
                     cc.Visible = Convert.ToBoolean(a[35]);
                     cc.Movable = Convert.ToBoolean(a[36]);
                 }
@@ -2138,7 +2137,7 @@ namespace MoveGraphLibrary
                 Auxi_IO.Write_Size(bw, m_control.MinimumSize);
                 Auxi_IO.Write_Size(bw, m_control.MaximumSize);
                 bw.Write((int)resize);
-                bw.Write(nodesOut);
+                bw.Write(m_nodesize);
                 bw.Write(m_framewidth);
                 bw.Write(m_comment.XCoefficient);
                 bw.Write(m_comment.YCoefficient);
@@ -2177,7 +2176,7 @@ namespace MoveGraphLibrary
                 // A version other than 606 returns null after reading only the four version bytes,
                 // leaving the reader in the middle of the record.
                 int ver = br.ReadInt32();
-                if (ver != 606) return null;
+                if (ver != m_version) return null;
 
                 // The ID is read now because it precedes the bounds in the stream, but is applied
                 // only after construction.
