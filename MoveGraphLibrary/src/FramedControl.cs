@@ -14,7 +14,7 @@ namespace MoveGraphLibrary
             // Control
 
         private Control m_control;
-        private int m_version = 606; 
+        private const int m_version = 606; 
         private string m_tag = "  ";
 
             // Cover
@@ -376,7 +376,7 @@ namespace MoveGraphLibrary
             // nothing.
             if (mb == MouseButtons.Left)
             {
-                int h, h2;
+                int h, w;
                 switch (this.resize)
                 {
                 
@@ -398,9 +398,9 @@ namespace MoveGraphLibrary
 
                                 // For example, at width 100 with MinWidth 16, dragging the west
                                 // side by dx=90 would leave 10, so the left border does not move.
-                                h2 = m_control.Width - dx;
-                                if(range.MinWidth <= h2 
-                                && range.MaxWidth >= h2) {
+                                w = m_control.Width - dx;
+                                if(range.MinWidth <= w 
+                                && range.MaxWidth >= w) {
                                     MoveBorder_Left(dx);
                                     bNodeMoved = true;
                                 }
@@ -427,9 +427,9 @@ namespace MoveGraphLibrary
                                         bNodeMoved = true;
                                     }
 
-                                h2 = m_control.Width + dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width + dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         this.MoveBorder_Right(dx);
                                         bNodeMoved = true;
                                     }
@@ -438,9 +438,9 @@ namespace MoveGraphLibrary
 
                             case 3: // East
 
-                                h2 = m_control.Width + dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width + dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         this.MoveBorder_Right(dx);
                                         bNodeMoved = true;
                                     }
@@ -456,9 +456,9 @@ namespace MoveGraphLibrary
                                         bNodeMoved = true;
                                     }
 
-                                h2 = m_control.Width + dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width + dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         this.MoveBorder_Right(dx);
                                         bNodeMoved = true;
                                     }
@@ -485,9 +485,9 @@ namespace MoveGraphLibrary
                                         bNodeMoved = true;
                                     }
 
-                                h2 = m_control.Width - dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width - dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         MoveBorder_Left(dx);
                                         bNodeMoved = true;
                                     }
@@ -496,9 +496,9 @@ namespace MoveGraphLibrary
 
                             case 7: // West
 
-                                h2 = m_control.Width - dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width - dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         MoveBorder_Left(dx);
                                         bNodeMoved = true;
                                     }
@@ -562,9 +562,9 @@ namespace MoveGraphLibrary
                             case 6: // South-West
 
                             case 7: // West
-                                h2 = m_control.Width - dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width - dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         MoveBorder_Left(dx);
                                         bNodeMoved = true;
                                     }
@@ -576,9 +576,9 @@ namespace MoveGraphLibrary
                             case 3: // East
 
                             case 4: // South-East
-                                h2 = m_control.Width + dx;
-                                    if(range.MinWidth <= h2 
-                                    && range.MaxWidth >= h2) {
+                                w = m_control.Width + dx;
+                                    if(range.MinWidth <= w 
+                                    && range.MaxWidth >= w) {
                                         this.MoveBorder_Right(dx);
                                         bNodeMoved = true;
                                     }
@@ -647,7 +647,7 @@ namespace MoveGraphLibrary
                 // The registry value is a 25-string array whose index order must match
                 // FromRegistry. The comments give the index of each entry, and FromRegistry refers
                 // to them by those indexes.
-                regkey.SetValue(name, new string[25]{ this.m_version.ToString(), // string[00] 
+                regkey.SetValue(name, new string[25]{ m_version.ToString(), // string[00] 
                     this.ID.ToString(), // string[01] 
                     this.m_control.Left.ToString(), // string[02] 
                     this.m_control.Top.ToString(), // string[03]
@@ -663,7 +663,7 @@ namespace MoveGraphLibrary
                     this.m_framewidth.ToString(), // string[13] 
                     this.ParentID.ToString(), // string[14] 
                     this.m_tag, // string[15]
-                    this.m_control.Font.Name.ToString(),//string[16]
+                    this.m_control.Font.Name,//string[16]
                     this.m_control.Font.SizeInPoints.ToString(),//string[17]
                     ((int)this.m_control.Font.Style).ToString(),//string[18]
                     this.bControlColorChanged.ToString(),//string[19]
@@ -687,7 +687,7 @@ namespace MoveGraphLibrary
                 // version number, and also if any step throws.
                 string[] s = (string[])regkey.GetValue(name);
                 if (s == null || s.Length != 25 
-                || Convert.ToInt32(s[0]) != 606)
+                || Convert.ToInt32(s[0]) != m_version)
                     return null;
 
                 // The size limits are set on the control before construction so that the
@@ -727,7 +727,7 @@ namespace MoveGraphLibrary
         {
             try
             {
-                bw.Write(this.m_version);
+                bw.Write(m_version);
                 bw.Write(this.ID);
                 Auxi_IO.Write_Rectangle(bw, this.m_control.Bounds);
                 Auxi_IO.Write_Size(bw, this.m_control.MinimumSize);
@@ -755,7 +755,7 @@ namespace MoveGraphLibrary
                 // Streams with a version lower than 606 are rejected. Streams with a higher
                 // version are still read using this layout.
                 int version = br.ReadInt32(); // version
-                if (version < 606)
+                if (version < m_version)
                     return null;
                 long id = br.ReadInt64(); // ID
                 ctrl.Bounds = Auxi_IO.Read_Rectangle(br);
@@ -773,7 +773,7 @@ namespace MoveGraphLibrary
                 string tag = br.ReadString();
 
                 Font font = Auxi_IO.Read_Font(br);
-                bool bCCC = br.ReadBoolean();
+                bool bControlColorChanged = br.ReadBoolean();
                 Color color = Auxi_IO.Read_Color(br);
                 bool visible= br.ReadBoolean();
                 if (FC != null)
@@ -784,7 +784,7 @@ namespace MoveGraphLibrary
                     
                     FC.Font = font;
 
-                    if(bCCC)
+                    if(bControlColorChanged)
                         FC.ControlColor =  color;
 
                     FC.Visible = visible;
