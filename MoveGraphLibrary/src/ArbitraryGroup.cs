@@ -18,7 +18,7 @@ namespace MoveGraphLibrary
 		/// Version written first by both savers; FromRegistry accepts only exactly 606, FromFile
 		/// accepts 606 or higher.
 		/// </summary>
-		private int version = 606;
+		private const int version = 606;
 		private Form form;
 
 		private Rectangle rcFrame, rcGap;
@@ -305,7 +305,7 @@ namespace MoveGraphLibrary
 				string[] sitems = (string[])regkey.GetValue(nameGroup + strA);
 				// Any length other than seven or any version other than 606 is treated as absent.
 				if (sitems == null || sitems.Length != 7
-					|| Convert.ToInt32(sitems[0]) != 606) return null;
+					|| Convert.ToInt32(sitems[0]) != version) return null;
 
 				// restore array of visual parameters
 				GroupVisibleParameters vispars = GroupVisibleParameters.FromRegistry(
@@ -334,14 +334,14 @@ namespace MoveGraphLibrary
 			try
 			{
 				// save the version
-				bw.Write((int)version);
+				bw.Write(version);
 
 				// save the ID and elements area
-				bw.Write((long)ID);
+				bw.Write(ID);
 				Auxi_IO.Write_Rectangle(bw, ElemsAreaFromFrame());
 
 				// title and visual
-				bw.Write((string)m_title);
+				bw.Write(m_title);
 				visparams.IntoFile(bw);
 			}
 			catch { }
@@ -358,7 +358,7 @@ namespace MoveGraphLibrary
 			{
 				int nver = br.ReadInt32();
 				// No upper bound on version, unlike FromRegistry.
-				if (nver < 606) return null;
+				if (nver < version) return null;
 
 				long lid = br.ReadInt64();
 				Rectangle rcElems = Auxi_IO.Read_Rectangle(br);

@@ -12,7 +12,7 @@ namespace MoveGraphLibrary
 	/// </summary>
 	public class MovableText: GraphicalObject
 	{
-		private int version = 605;
+		private const int version = 605;
 		private Form formParent;
 
 		private Point ptMiddle;
@@ -239,7 +239,7 @@ namespace MoveGraphLibrary
 					version.ToString(), ID.ToString(),
 					ptMiddle.X.ToString(), ptMiddle.Y.ToString(),
 					Text,
-					Font.Name.ToString(), Font.SizeInPoints.ToString(), ((int)Font.Style).ToString(),
+					Font.Name, Font.SizeInPoints.ToString(), ((int)Font.Style).ToString(),
 					Color.A.ToString(), Color.R.ToString(), Color.G.ToString(), Color.B.ToString()
 				}, RegistryValueKind.MultiString);
 		}
@@ -252,7 +252,7 @@ namespace MoveGraphLibrary
 			string[] sitems = (string[])regkey.GetValue(name);
 			// Any version of 605 or higher is accepted, and extra trailing strings are allowed.
 			if (form != null && sitems != null && sitems.Length >= 12
-				&& Convert.ToInt32(sitems[0]) >= 605)
+				&& Convert.ToInt32(sitems[0]) >= version)
 			{
 				MovableText mt = new MovableText(form,
 					Auxi_Convert.ToPoint(sitems, 2), sitems[4], Auxi_Convert.ToFont(sitems, 5), Auxi_Convert.ToColor(sitems, 8));
@@ -270,13 +270,13 @@ namespace MoveGraphLibrary
 		public void IntoFile(BinaryWriter bw)
 		{
 			// Field order must match FromFile: version, ID, point, text, font, color.
-			bw.Write((int)version);
-			bw.Write((long)ID);
+			bw.Write(version);
+			bw.Write(ID);
 
 			bw.Write(ptMiddle.X);
 			bw.Write(ptMiddle.Y);
 
-			bw.Write((string)m_text);
+			bw.Write(m_text);
 			Auxi_IO.Write_Font(bw, Font);
 			Auxi_IO.Write_Color(bw, Color);
 		}
@@ -289,7 +289,7 @@ namespace MoveGraphLibrary
 			int nver = br.ReadInt32();
 			// Only version 605 is accepted; otherwise just the version is consumed and the stream
 			// is left partway through the record.
-			if (form != null && nver == 605)
+			if (form != null && nver == version)
 			{
 				long lid = br.ReadInt64();
 
