@@ -11,27 +11,27 @@ namespace MoveGraphLibrary
         public static void EvenControls(Control ctrlSample, 
             Control ctrlMove, Side side, int space)
         {
-            Rectangle NewBounds = ctrlSample.Bounds;
+            Rectangle rcSample = ctrlSample.Bounds;
             Point newXY;
             switch (side)
             {
                 case Side.E:
                 default:
-                    newXY = new Point(NewBounds.Right + space, NewBounds.Top);
+                    newXY = new Point(rcSample.Right + space, rcSample.Top);
                     break;
                 case Side.S:
-                    newXY = new Point(NewBounds.Left, NewBounds.Bottom + space);
+                    newXY = new Point(rcSample.Left, rcSample.Bottom + space);
                     break;
                 case Side.W:
                     // For W and N, the size of the moved control is subtracted so that its far
                     // edge ends space pixels from the sample; for example, a sample at Left 100,
                     // space 5 and width 40 gives Left 55.
-                    newXY = new Point(NewBounds.Left - (space + ctrlMove.Width), 
-                        NewBounds.Top);
+                    newXY = new Point(rcSample.Left - (space + ctrlMove.Width), 
+                        rcSample.Top);
                     break;
                 case Side.N:
-                    newXY = new Point(NewBounds.Left, 
-                        NewBounds.Top - (space + ctrlMove.Height));
+                    newXY = new Point(rcSample.Left, 
+                        rcSample.Top - (space + ctrlMove.Height));
                     break;
             }
             ctrlMove.Location = newXY;

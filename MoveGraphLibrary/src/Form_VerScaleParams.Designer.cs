@@ -521,7 +521,7 @@ namespace MoveGraphLibrary
 			this.posintSubTicksLen.ShortcutsEnabled = false;
 			this.posintSubTicksLen.Size = new System.Drawing.Size(46, 22);
 			this.posintSubTicksLen.TabIndex = 39;
-			this.posintSubTicksLen.TextChanged += new System.EventHandler(this.TextChanged_numercSubTicksLen);
+			this.posintSubTicksLen.TextChanged += new System.EventHandler(this.TextChanged_numericSubTicksLen);
 			// 
 			// posintTicksLen
 			// 

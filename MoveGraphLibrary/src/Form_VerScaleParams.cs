@@ -1083,7 +1083,7 @@ namespace MoveGraphLibrary
 
 		//..................................................................
 
-		private void TextChanged_numercSubTicksLen (object sender, EventArgs e)
+		private void TextChanged_numericSubTicksLen (object sender, EventArgs e)
 		{
 			string s = ((PositiveIntTextBox) sender).Text;
 			int i = 0;
