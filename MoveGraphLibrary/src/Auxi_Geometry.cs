@@ -23,7 +23,7 @@ namespace MoveGraphLibrary
         // Coefficient of a coordinate between two others: 0 at the first, 1 at the second
         public static double CoefficientByCoor(int coor0, int coor1, int coor)
         {
-            return (double)(coor - coor0) / (double)(coor1 - coor0);
+            return (double)(coor - coor0) / (coor1 - coor0);
         }
 
         // A rectangle of the given size beside a rectangle's side, centred on that side

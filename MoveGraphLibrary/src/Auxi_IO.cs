@@ -15,14 +15,12 @@ namespace MoveGraphLibrary
 
         public static Size Read_Size(BinaryReader br)
         {
-            int w = br.ReadInt32();
-            return new Size(w, br.ReadInt32());
+            return new Size(br.ReadInt32(), br.ReadInt32());
         }
 
         public static Point Read_Point(BinaryReader br)
         {
-            int x = br.ReadInt32();
-            return new Point(x, br.ReadInt32());
+            return new Point(br.ReadInt32(), br.ReadInt32());
         }
 
         public static void Write_Rectangle(BinaryWriter bw, Rectangle rc)
@@ -34,8 +32,7 @@ namespace MoveGraphLibrary
 
         public static Rectangle Read_Rectangle(BinaryReader br)
         {
-            Point pt = Read_Point(br);
-            return new Rectangle(pt, Read_Size(br));
+            return new Rectangle(Read_Point(br), Read_Size(br));
         }
 
         // name, size in points, style
@@ -48,9 +45,7 @@ namespace MoveGraphLibrary
 
         public static Font Read_Font(BinaryReader br)
         {
-            string name = br.ReadString();
-            float size = br.ReadSingle();
-            return new Font(name, size, (FontStyle)br.ReadInt32());
+            return new Font(br.ReadString(), br.ReadSingle(), (FontStyle)br.ReadInt32());
         }
 
         public static void Write_Color(BinaryWriter bw, Color clr)
