@@ -1559,16 +1559,16 @@ namespace MoveGraphLibrary
 				key = Registry.CurrentUser.OpenSubKey (strPath);
 				if (key != null)
 				{
-					string[] names =(string[]) key.GetValue (nameSizes);
+					string[] strs =(string[]) key.GetValue (nameSizes);
 					// A stored layout is used only when it has all 14 entries and was saved under
 					// the same version; otherwise the defaults from DefaultView stay.
-					if (names != null && names.Length == 14 &&
-                        Convert.ToInt32(names[0]) == version)
+					if (strs != null && strs.Length == 14 &&
+                        Convert.ToInt32(strs[0]) == version)
 					{
-						Font = Auxi_Convert.ToFont (names, 1);
-						ClientSize = Auxi_Convert.ToSize (names, 4);
-						groupNumbers.RectAround = Auxi_Convert.ToRectangle (names, 6);
-						groupComments.RectAround = Auxi_Convert.ToRectangle (names, 10);
+						Font = Auxi_Convert.ToFont (strs, 1);
+						ClientSize = Auxi_Convert.ToSize (strs, 4);
+						groupNumbers.RectAround = Auxi_Convert.ToRectangle (strs, 6);
+						groupComments.RectAround = Auxi_Convert.ToRectangle (strs, 10);
 						ElasticGroup newgroupLines = ElasticGroup.FromRegistry(this, key, "GroupLines", ctrlsGroupLines);
 						newgroupLines.CommentsMovable = false;
 						ScaleSketch newsketch = ScaleSketch.FromRegistry(key, "Sk");
